@@ -1,0 +1,179 @@
+using System;
+using System.Threading;
+using App.IO;
+using MiscEnums;
+using Protocol.Events;
+
+namespace ThreadPooling
+{
+  internal class ManagedThreadPool : IDisposable
+  {
+    private CompletionPortQueue queue;
+    private int idleTimeout;
+    private int threadCount;
+    private int peakThreadCount;
+    private int activeThreadCount;
+    private int queuedItemCount;
+    private int startedItemCount;
+    private EventHandler<ReasonEventArgs> threadStateChanged;
+
+    public ManagedThreadPool(int idleThreadTimeout)
+      : this(idleThreadTimeout, int.MaxValue, 0)
+    {
+    }
+
+    public ManagedThreadPool(int idleThreadTimeout, int maxThreadsAllowed)
+      : this(idleThreadTimeout, maxThreadsAllowed, 0)
+    {
+    }
+
+    public ManagedThreadPool(int idleThreadTimeout, int maxThreadsAllowed, int maxConcurrency)
+    {
+      this.maxThreads = maxThreadsAllowed;
+      this.idleTimeout = idleThreadTimeout;
+      this.queue = new CompletionPortQueue(maxConcurrency);
+    }
+
+    public int GetMaxThreads() => this.maxThreads;
+
+    public void SetMaxThreads(int value) => Interlocked.Exchange(ref this.maxThreads, value);
+
+    public int GetThreadCount() => this.threadCount;
+
+    public int GetPeakThreadCount() => this.peakThreadCount;
+
+    public int GetIdleThreadCount() => this.activeThreadCount;
+
+    public int GetQueuedItemCount() => this.queuedItemCount;
+
+    public int GetStartedItemCount() => this.startedItemCount;
+
+    public int GetPendingItemCount() => this.GetQueuedItemCount() - this.GetStartedItemCount();
+
+    private int maxThreads = int.MaxValue;
+    private object eventLock = new object();
+
+    public event EventHandler<ReasonEventArgs> ThreadStateChanged
+    {
+      add
+      {
+        object obj;
+        Monitor.Enter(obj = this.eventLock);
+        try
+        {
+          this.threadStateChanged += value;
+        }
+        finally
+        {
+          Monitor.Exit(obj);
+        }
+      }
+      remove
+      {
+        object obj;
+        Monitor.Enter(obj = this.eventLock);
+        try
+        {
+          this.threadStateChanged -= value;
+        }
+        finally
+        {
+          Monitor.Exit(obj);
+        }
+      }
+    }
+
+    public virtual void OnThreadEvent(OptionKind kind)
+    {
+      EventHandler<ReasonEventArgs> eventHandler = this.threadStateChanged;
+      if (eventHandler == null)
+        return;
+      eventHandler(this, new ReasonEventArgs(kind));
+    }
+
+    ~ManagedThreadPool() => this.Dispose(false);
+
+    public void Dispose()
+    {
+      this.Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+
+    protected virtual void Dispose(bool disposing)
+    {
+      if (!disposing)
+        return;
+      this.queue.Dispose();
+    }
+
+    public void QueueWorkItem(WaitCallback callback) => this.QueueUserWorkItem(callback, null);
+
+    public virtual void QueueUserWorkItem(WaitCallback callback, object state)
+    {
+      if (this.threadCount == 0)
+        this.StartThread();
+      Interlocked.Increment(ref this.queuedItemCount);
+      this.queue.QueueWorkItemWithState(callback, state);
+    }
+
+    private static int UpdateMax(ref int target, int value)
+    {
+      int expected;
+      int actual = target;
+      do
+      {
+        expected = actual;
+        actual = Interlocked.CompareExchange(ref target, Math.Max(expected, value), expected);
+      }
+      while (expected != actual);
+      return actual;
+    }
+
+    private void StartThread()
+    {
+      Interlocked.Increment(ref this.threadCount);
+      ManagedThreadPool.UpdateMax(ref this.peakThreadCount, this.threadCount);
+      Interlocked.Increment(ref this.activeThreadCount);
+      Thread thread = new Thread(new ThreadStart(this.WorkerLoop));
+      thread.IsBackground = true;
+      thread.Start();
+    }
+
+    protected void WorkerLoop()
+    {
+      try
+      {
+        this.OnThreadEvent(OptionKind.FirstOption);
+        bool running = true;
+        while (running)
+        {
+          Interlocked.Decrement(ref this.activeThreadCount);
+          WaitCallback callback;
+          object state;
+          bool timedOut;
+          this.queue.TryGetCompletion(this.idleTimeout, out timedOut, out callback, out state);
+          int active = Interlocked.Increment(ref this.activeThreadCount);
+          if (timedOut)
+          {
+            running = false;
+            break;
+          }
+          if (active == this.threadCount && active < this.maxThreads)
+            this.StartThread();
+          this.OnThreadEvent(OptionKind.ThirdOption);
+          Interlocked.Increment(ref this.startedItemCount);
+          callback(state);
+          this.OnThreadEvent(OptionKind.FourthOption);
+        }
+      }
+      finally
+      {
+        Interlocked.Decrement(ref this.activeThreadCount);
+        this.OnThreadEvent(OptionKind.SecondOption);
+        Interlocked.Decrement(ref this.threadCount);
+      }
+    }
+
+    protected long AddToMaxThreads(int delta) => Interlocked.Add(ref this.maxThreads, delta);
+  }
+}

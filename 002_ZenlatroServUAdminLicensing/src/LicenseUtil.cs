@@ -165,19 +165,43 @@ namespace Zenlatro.ServU.Admin.Licensing
 
 	//* This is an enum of all possible license types for this library.
 
+	/// <summary>
+	/// Represents the license type of an instance of the Zenlatro.ServU.Admin.Licensing.AdminLibraryLicense class.
+	/// </summary>
 	public enum AdminLibraryLicenseType
 	{
 		/// <summary>
-		/// None is the first member, value 0, so a default-initialized AdminLibraryLicenseType is
-		/// None.
+		/// An unlicensed state. None is the first member, value 0, so a default-initialized
+		/// AdminLibraryLicenseType is None.
 		/// </summary>
 		None,
+		/// <summary>
+		/// A trial license not expired.
+		/// </summary>
 		Trial,
+		/// <summary>
+		/// A trial license expired.
+		/// </summary>
 		ExpiredTrial,
+		/// <summary>
+		/// A paid license of the Personal Edition.
+		/// </summary>
 		Personal,
+		/// <summary>
+		/// A paid license of the Standard Edition.
+		/// </summary>
 		Standard,
+		/// <summary>
+		/// A paid license of the Secure Edition.
+		/// </summary>
 		Secure,
+		/// <summary>
+		/// A paid license of the Professional Edition.
+		/// </summary>
 		Professional,
+		/// <summary>
+		/// A paid license of the Corporate Edition.
+		/// </summary>
 		Corporate
 	}
 

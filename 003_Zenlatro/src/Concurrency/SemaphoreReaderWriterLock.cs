@@ -1,6 +1,6 @@
 using System.Threading;
 
-using wysmP9bWgvJ3wfvgPp1;
+using ReaderWriterLocking;
 using AtomicOperations;
 
 namespace Concurrency {

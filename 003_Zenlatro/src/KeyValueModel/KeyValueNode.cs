@@ -64,6 +64,19 @@ namespace KeyValueModel
 			this.value = e;
 		}
 
+		internal string GetValue()
+		{
+			return this.Value();
+		}
+
+		/// <summary>
+		/// Joins this node's value and the values along its Parent chain with '|'.
+		/// </summary>
+		internal string GetJoinedValue()
+		{
+			return this.Parent() == null ? this.Value() : this.Value() + "|" + this.Parent().GetJoinedValue();
+		}
+
 		internal KeyValueNode Parent()
 		{
 			return this.parent;

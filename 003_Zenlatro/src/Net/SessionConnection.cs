@@ -34,8 +34,8 @@ namespace Net
 			_responses = new Dictionary<string, List<ResponseChain>>();
 			_lock = new SemaphoreReaderWriterLock();
 			_trackedTypes = new List<string>();
-			TrackType(StringUtil.DecodeBase64(""));
-			TrackType(StringUtil.DecodeBase64(""));
+			TrackType(UserLogEntry.SpyLogType);
+			TrackType(DomainLogReply.DomainLogType);
 			_logIds = new List<long>();
 		}
 
@@ -97,9 +97,9 @@ namespace Net
 			DomainLogReply reply;
 			using (_lock.WaitToRead())
 			{
-				if (_responses.ContainsKey(StringUtil.DecodeBase64("")))
+				if (_responses.ContainsKey(DomainLogReply.DomainLogType))
 				{
-					foreach (ResponseChain response in _responses[StringUtil.DecodeBase64("")])
+					foreach (ResponseChain response in _responses[DomainLogReply.DomainLogType])
 					{
 						reply = new DomainLogReply(response);
 						if (reply.GetReplyId() == domainLogId)
@@ -122,9 +122,9 @@ namespace Net
 			UserLogEntry entry;
 			using (_lock.WaitToRead())
 			{
-				if (_responses.ContainsKey(StringUtil.DecodeBase64("")))
+				if (_responses.ContainsKey(UserLogEntry.SpyLogType))
 				{
-					foreach (ResponseChain response in _responses[StringUtil.DecodeBase64("")])
+					foreach (ResponseChain response in _responses[UserLogEntry.SpyLogType])
 					{
 						entry = new UserLogEntry(response);
 						if (entry.RecordId() == userLogId)
@@ -174,10 +174,10 @@ namespace Net
 			DomainLogReply reply;
 			using (_lock.WaitToWrite())
 			{
-				if (_responses.ContainsKey(StringUtil.DecodeBase64("")))
+				if (_responses.ContainsKey(DomainLogReply.DomainLogType))
 				{
 					remaining = new List<ResponseChain>();
-					foreach (ResponseChain response in _responses[StringUtil.DecodeBase64("")])
+					foreach (ResponseChain response in _responses[DomainLogReply.DomainLogType])
 					{
 						reply = new DomainLogReply(response);
 						if (reply.GetReplyId() == domainLogId)
@@ -199,7 +199,7 @@ namespace Net
 						parts[4] = StringUtil.DecodeBase64("IABuAG8AdABpAGYAaQBjAGEAdABpAG8AbgBzAC4A");
 						throw new ResponseException(string.Concat(parts));
 					}
-					_responses[StringUtil.DecodeBase64("")] = remaining;
+					_responses[DomainLogReply.DomainLogType] = remaining;
 				}
 			}
 			if (matches.Count == 1)
@@ -219,10 +219,10 @@ namespace Net
 			UserLogEntry entry;
 			using (_lock.WaitToWrite())
 			{
-				if (_responses.ContainsKey(StringUtil.DecodeBase64("")))
+				if (_responses.ContainsKey(UserLogEntry.SpyLogType))
 				{
 					remaining = new List<ResponseChain>();
-					foreach (ResponseChain response in _responses[StringUtil.DecodeBase64("")])
+					foreach (ResponseChain response in _responses[UserLogEntry.SpyLogType])
 					{
 						entry = new UserLogEntry(response);
 						if (entry.RecordId() == userLogId)
@@ -234,7 +234,7 @@ namespace Net
 							remaining.Add(response);
 						}
 					}
-					_responses[StringUtil.DecodeBase64("")] = remaining;
+					_responses[UserLogEntry.SpyLogType] = remaining;
 				}
 			}
 			return matches;
@@ -243,7 +243,7 @@ namespace Net
 		/// <summary>
 		/// Sends the administrator login command and records the administrator level from the status code.
 		/// </summary>
-		internal ResponseChain Disconnect()
+		internal ResponseChain Login()
 		{
 			ValidationReport request = WellKnownValues.PrimaryEntry;
 			try
@@ -282,7 +282,7 @@ namespace Net
 				throw new WorkerPoolStoppedException(StringUtil.DecodeBase64("WQBvAHUAIABtAHUAcwB0ACAAZQBuAHQAZQByACAAcwBpAHQAZQAgAG0AYQBpAG4AdABlAG4AYQBuAGMAZQAgAG0AbwBkAGUAIABiAGUAZgBvAHIAZQAgAHMAZQBuAGQAaQBuAGcAIABjAG8AbQBtAGEAbgBkAHMALgA="));
 			}
 			ResponseChain response = base.SendCommand(request);
-			if (response.GetRange().IsOutside(request.StatusCodes()))
+			if (response.GetRange().DoesNotCover(request.StatusCodes()))
 			{
 				throw new ServerResponseException(request, response);
 			}
@@ -341,7 +341,7 @@ namespace Net
 				using (_lock.WaitToWrite())
 				{
 					bool skip = false;
-					if (type.Equals(StringUtil.DecodeBase64("")))
+					if (type.Equals(UserLogEntry.SpyLogType))
 					{
 						UserLogEntry entry = new UserLogEntry(notification);
 						if (!_logIds.Contains(entry.RecordId()))
@@ -357,12 +357,12 @@ namespace Net
 						}
 						_responses[type].Add(notification);
 
-						if (type == StringUtil.DecodeBase64(""))
+						if (type == DomainLogReply.DomainLogType)
 						{
 							DomainLogReply reply = new DomainLogReply(notification);
 							RaiseDomainLog(reply.GetReplyId());
 						}
-						else if (type == StringUtil.DecodeBase64(""))
+						else if (type == UserLogEntry.SpyLogType)
 						{
 							UserLogEntry entry = new UserLogEntry(notification);
 							RaiseUserLog(entry.RecordId());

@@ -26,7 +26,7 @@ namespace UserLogs
       MultiValueMap vars = userLogNotification.BuildStatusMap();
       if (vars.HasKey(StringUtil.DecodeBase64("VAB5AHAAZQA=")))
       {
-        if (vars.GetEntry(StringUtil.DecodeBase64("VAB5AHAAZQA=")).GetValue() != StringUtil.DecodeBase64(""))
+        if (vars.GetEntry(StringUtil.DecodeBase64("VAB5AHAAZQA=")).GetValue() != SpyLogType)
           throw new ArgumentException(StringUtil.DecodeBase64("QQAgAFUAcwBlAHIAUwBwAHkATgBvAHQAaQBmAGkAYwBhAHQAaQBvAG4AIABjAGEAbgAgAG8AbgBsAHkAIABiAGUAIABjAG8AbgBzAHQAcgB1AGMAdABlAGQAIABmAHIAbwBtACAAYQBuACAARgB0AHAAUgBlAHMAcABvAG4AcwBlACAAdwBoAGkAYwBoACAAaQBuAGMAbAB1AGQAZQBzACAAYQAgACIAVAB5AHAAZQAiACAAawBlAHkAIAB3AGgAbwBzAGUAIAB2AGEAbAB1AGUAIABpAHMAIAAiAFMAcAB5AEwAbwBnACIALAAgAG4AbwB0ACAAIgA=") + vars.GetEntry(StringUtil.DecodeBase64("VAB5AHAAZQA=")).GetValue() + StringUtil.DecodeBase64("IgAuAA=="));
       }
       else
@@ -47,9 +47,9 @@ namespace UserLogs
         foreach (string lineValue in lineValues)
           this.lines.Add(new UserLogLine(lineValue));
       }
-      if (!vars.HasKey(StringUtil.DecodeBase64("")))
+      if (!vars.HasKey(FileKey))
         return;
-      List<string> fileValues = vars.GetValues(StringUtil.DecodeBase64(""));
+      List<string> fileValues = vars.GetValues(FileKey);
       foreach (string fileValue in fileValues)
         this.transfers.Add(new UserLogTransfer(fileValue));
     }

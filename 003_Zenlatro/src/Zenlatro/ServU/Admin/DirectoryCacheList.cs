@@ -56,7 +56,7 @@ namespace Zenlatro.ServU.Admin
 
 			cacheInfo = response.BuildStatusMap();
 
-			cacheHitRatio = ValueConverter.ParseInt(cacheInfo.GetValue(StringUtil.DecodeBase64("")).GetText());
+			cacheHitRatio = ValueConverter.ParseInt(cacheInfo.GetEntry(CacheHitRatioKey).GetValue());
 			List<string> cacheEntries = response.BuildStatusMap().GetValues(StringUtil.DecodeBase64("QwBhAGMAaABlAEUAbgB0AHIAeQA="));
 
 			entries.Clear();

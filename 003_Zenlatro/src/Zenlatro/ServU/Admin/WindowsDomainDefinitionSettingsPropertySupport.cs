@@ -13,13 +13,13 @@ namespace Zenlatro.ServU.Admin
 	{
 		#region Private Fields
 
-		private Protocol.SettingsStore _vars;
+		private Protocol.MultiValueMap _vars;
 
 		#endregion // Private Fields
 
 		#region Constructors
 
-		internal WindowsDomainDefinitionSettingsPropertySupport(Protocol.SettingsStore vars)
+		internal WindowsDomainDefinitionSettingsPropertySupport(Protocol.MultiValueMap vars)
 		{
 			_vars = vars;
 		}
@@ -39,7 +39,7 @@ namespace Zenlatro.ServU.Admin
 		/// </summary>
 		public bool RequireSecureConnection
 		{
-			get { return _vars.HasKey(StringDecoder.DecodeBase64("TgBlAGUAZABTAGUAYwB1AHIAZQA=")); }
+			get { return _vars.HasKey(StringUtil.DecodeBase64("TgBlAGUAZABTAGUAYwB1AHIAZQA=")); }
 		}
 
 		/// <summary>
@@ -47,7 +47,7 @@ namespace Zenlatro.ServU.Admin
 		/// </summary>
 		public bool HideHiddenFilesAndDirectories
 		{
-			get { return _vars.HasKey(StringDecoder.DecodeBase64("SABpAGQAZQBIAGkAZABkAGUAbgA=")); }
+			get { return _vars.HasKey(StringUtil.DecodeBase64("SABpAGQAZQBIAGkAZABkAGUAbgA=")); }
 		}
 
 		/// <summary>
@@ -88,7 +88,7 @@ namespace Zenlatro.ServU.Admin
 		/// </summary>
 		public bool MaxDownloadSpeedInBytesPerSecond
 		{
-			get { return _vars.HasKey(StringDecoder.DecodeBase64("UwBwAGUAZQBkAEwAaQBtAGkAdABEAG8AdwBuAA==")); }
+			get { return _vars.HasKey(StringUtil.DecodeBase64("UwBwAGUAZQBkAEwAaQBtAGkAdABEAG8AdwBuAA==")); }
 		}
 
 		/// <summary>
@@ -120,7 +120,7 @@ namespace Zenlatro.ServU.Admin
 		/// </summary>
 		public bool SessionTimeoutInSeconds
 		{
-			get { return _vars.HasKey(StringDecoder.DecodeBase64("UwBlAHMAcwBpAG8AbgBUAGkAbQBlAE8AdQB0AA==")); }
+			get { return _vars.HasKey(StringUtil.DecodeBase64("UwBlAHMAcwBpAG8AbgBUAGkAbQBlAE8AdQB0AA==")); }
 		}
 
 		/// <summary>
@@ -136,7 +136,7 @@ namespace Zenlatro.ServU.Admin
 		/// </summary>
 		public bool HomeDirectory
 		{
-			get { return _vars.HasKey(StringDecoder.DecodeBase64("SABvAG0AZQBEAGkAcgA=")); }
+			get { return _vars.HasKey(StringUtil.DecodeBase64("SABvAG0AZQBEAGkAcgA=")); }
 		}
 
 		/// <summary>
@@ -152,7 +152,7 @@ namespace Zenlatro.ServU.Admin
 		/// </summary>
 		public bool WindowsDomainName
 		{
-			get { return _vars.HasKey(StringDecoder.DecodeBase64("TgBUAEQAbwBtAGEAaQBuAA==")); }
+			get { return _vars.HasKey(StringUtil.DecodeBase64("TgBUAEQAbwBtAGEAaQBuAA==")); }
 		}
 	}
 }

@@ -11,12 +11,12 @@ namespace Zenlatro.ServU.Admin
 	{
 		#region Constructors
 
-		internal WriteableSettings(Net.ServerConnection connection)
+		internal WriteableSettings(Net.SessionConnection connection)
 			: base(connection)
 		{
 		}
 
-		internal WriteableSettings(Net.ServerConnection connection, bool dontLoad)
+		internal WriteableSettings(Net.SessionConnection connection, bool dontLoad)
 			: base(connection, dontLoad)
 		{
 		}

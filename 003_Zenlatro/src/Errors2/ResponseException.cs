@@ -1,0 +1,16 @@
+using System;
+
+namespace Errors2
+{
+	/// <summary>
+	/// Thrown when the replies collected from the server contradict each other.
+	/// </summary>
+	[Serializable]
+	internal sealed class ResponseException : Exception
+	{
+		internal ResponseException(string message)
+			: base(message)
+		{
+		}
+	}
+}

@@ -275,7 +275,7 @@ public class StandInServer
 		List<string> lines = new List<string>
 		{
 			CurrentSocketsKey + "\t" + sessions.Count,
-			TransfersKey + "\t0",
+			TransfersKey + "\t0", // the stand-in moves no files
 			LoggedInUsersKey + "\t" + sessions.Count(s => s.LoggedIn),
 			AnonymousUsersKey + "\t" + sessions.Count(s => s.LoggedIn && s.User == "anonymous"),
 		};

@@ -37,10 +37,6 @@ namespace Responses
 		internal void SetNext(ResponseChain link)
 		{
 			next = link;
-			if (link != null)
-			{
-				link.SetFirst(first);
-			}
 		}
 
 		internal void SetFirst(ResponseChain link)

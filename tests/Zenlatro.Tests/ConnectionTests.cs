@@ -1,9 +1,14 @@
+using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization.Formatters.Binary;
 using App.Commands;
 using App.DomainLogs;
 using Errors3;
 using Net;
+using Ranges;
+using Responses;
 using UserLogs;
 using Xunit;
 using Zenlatro.ServU.Admin;
@@ -71,6 +76,23 @@ namespace Zenlatro.Tests
 				Assert.Equal(500, error.GetResponse().GetStatusCode());
 				Assert.Contains("Unknown command NOSUCHCOMMAND.", error.Message);
 				Assert.Throws<ServerResponseException>(() => session.SendCommand(new ValidationReport("LISTDOMAINS", 201, 299)));
+			}
+			Assert.True(new IntRange(200, 299).Covers(new IntRange(230, 233)));
+			Assert.False(new IntRange(230, 233).Covers(new IntRange(200, 299)));
+		}
+
+		[Fact]
+		public void CouldNotConnectToFtpServerExceptionSerializesWithAndWithoutAResponse()
+		{
+			var formatter = new BinaryFormatter();
+			foreach (var error in new[] { new CouldNotConnectToFtpServerException("no site"), new CouldNotConnectToFtpServerException("no site", new ResponseChain()) })
+			{
+				using (var stream = new MemoryStream())
+				{
+					formatter.Serialize(stream, error);
+					stream.Position = 0;
+					Assert.Equal("no site", ((Exception)formatter.Deserialize(stream)).Message);
+				}
 			}
 		}
 

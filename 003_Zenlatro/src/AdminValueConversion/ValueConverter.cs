@@ -846,7 +846,7 @@ namespace AdminValueConversion
                 origa = new System.TimeSpan(orig1.Ticks - Origin.Ticks);
 
                 // Take the time span and get the offset in seconds.
-                return origa.TotalSeconds.ToString(CultureInfo.InvariantCulture.NumberFormat);
+                return ((long)origa.TotalSeconds).ToString(CultureInfo.InvariantCulture.NumberFormat);
             }
             else
             {

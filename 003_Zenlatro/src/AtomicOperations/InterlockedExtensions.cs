@@ -58,8 +58,8 @@ namespace AtomicOperations
       int actual = target;
       do
       {
-        expected = actual & mask;
-        actual = Interlocked.CompareExchange(ref target, expected & operand, expected);
+        expected = actual;
+        actual = Interlocked.CompareExchange(ref target, (expected & mask) & operand, expected);
       }
       while (expected != actual);
       return actual;
@@ -71,8 +71,8 @@ namespace AtomicOperations
       int actual = target;
       do
       {
-        expected = actual & mask;
-        actual = Interlocked.CompareExchange(ref target, expected | operand, expected);
+        expected = actual;
+        actual = Interlocked.CompareExchange(ref target, (expected & mask) | operand, expected);
       }
       while (expected != actual);
       return actual;
@@ -84,8 +84,8 @@ namespace AtomicOperations
       int actual = target;
       do
       {
-        expected = actual & mask;
-        actual = Interlocked.CompareExchange(ref target, expected ^ operand, expected);
+        expected = actual;
+        actual = Interlocked.CompareExchange(ref target, (expected & mask) ^ operand, expected);
       }
       while (expected != actual);
       return actual;
@@ -128,8 +128,8 @@ namespace AtomicOperations
       int actual = target;
       do
       {
-        expected = actual & mask;
-        actual = Interlocked.CompareExchange(ref target, expected + addend, expected);
+        expected = actual;
+        actual = Interlocked.CompareExchange(ref target, (expected & mask) + addend, expected);
       }
       while (expected != actual);
       return actual;

@@ -282,7 +282,7 @@ namespace Net
 				throw new WorkerPoolStoppedException(StringUtil.DecodeBase64("WQBvAHUAIABtAHUAcwB0ACAAZQBuAHQAZQByACAAcwBpAHQAZQAgAG0AYQBpAG4AdABlAG4AYQBuAGMAZQAgAG0AbwBkAGUAIABiAGUAZgBvAHIAZQAgAHMAZQBuAGQAaQBuAGcAIABjAG8AbQBtAGEAbgBkAHMALgA="));
 			}
 			ResponseChain response = base.SendCommand(request);
-			if (response.GetRange().DoesNotCover(request.StatusCodes()))
+			if (request.StatusCodes().DoesNotCover(response.GetRange()))
 			{
 				throw new ServerResponseException(request, response);
 			}

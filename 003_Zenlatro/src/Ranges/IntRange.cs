@@ -18,7 +18,7 @@ namespace Ranges {
         internal void SetMaximum(Int32 value) { maximum = value; }
 
         internal bool Covers(IntRange test) {
-            if (this.GetMinimum() >= test.GetMinimum() && this.GetMaximum() <= test.GetMaximum()) {
+            if (this.GetMinimum() <= test.GetMinimum() && this.GetMaximum() >= test.GetMaximum()) {
                 return true;
             }
             return false;

@@ -42,7 +42,7 @@ namespace ThreadPooling
 
     public int GetPeakThreadCount() => this.peakThreadCount;
 
-    public int GetIdleThreadCount() => this.activeThreadCount;
+    public int GetIdleThreadCount() => this.threadCount - this.activeThreadCount;
 
     public int GetQueuedItemCount() => this.queuedItemCount;
 
@@ -110,9 +110,9 @@ namespace ThreadPooling
 
     public virtual void QueueUserWorkItem(WaitCallback callback, object state)
     {
+      Interlocked.Increment(ref this.queuedItemCount);
       if (this.threadCount == 0)
         this.StartThread();
-      Interlocked.Increment(ref this.queuedItemCount);
       this.queue.QueueWorkItemWithState(callback, state);
     }
 
@@ -170,7 +170,8 @@ namespace ThreadPooling
       {
         Interlocked.Decrement(ref this.activeThreadCount);
         this.OnThreadEvent(OptionKind.SecondOption);
-        Interlocked.Decrement(ref this.threadCount);
+        if (Interlocked.Decrement(ref this.threadCount) == 0 && this.GetPendingItemCount() > 0)
+          this.StartThread();
       }
     }
 

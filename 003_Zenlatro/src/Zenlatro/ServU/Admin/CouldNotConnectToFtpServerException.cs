@@ -94,7 +94,8 @@ namespace Zenlatro.ServU.Admin
 		void
 			ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			info.AddValue(StringUtil.DecodeBase64(""), GetResponse().ToString());
+			base.GetObjectData(info, context);
+			info.AddValue(StringUtil.DecodeBase64(""), GetResponse()?.ToString());
 		}
 	}
 }

@@ -70,7 +70,7 @@ namespace Zenlatro.ServU.Admin
 		/// <returns>The hash code for this OdbcColumns object.</returns>
 		public override int GetHashCode()
 		{
-			return Settings.GetHashCode();
+			return string.Join("|", Settings).GetHashCode();
 		}
 
 		string[] Settings;
@@ -1396,7 +1396,7 @@ namespace Zenlatro.ServU.Admin
 		/// <returns>The hash code for this OdbcConnection object.</returns>
 		public override int GetHashCode()
 		{
-			return Settings.GetHashCode();
+			return string.Join("|", Settings).GetHashCode();
 		}
 
 		internal string[] GetParts()
@@ -1534,6 +1534,7 @@ namespace Zenlatro.ServU.Admin
 		/// <returns>A deep copy of this OdbcDomainDefinitionSettings object.</returns>
 		public virtual OdbcDomainDefinitionSettings Clone()
 		{
+			UpdateVars();
 			return new OdbcDomainDefinitionSettings(this);
 		}
 

@@ -20,7 +20,7 @@ namespace Zenlatro.ServU.Admin
     /// </summary>
     private Protocol.MultiValueMap statusValues;
     /// <summary>
-    /// Built from statusValues on the first GetConnection call and reused after that.
+    /// Built from statusValues on the first GetConnection call after each LoadData and reused until the next.
     /// </summary>
     private Protocol.Statistics.ServerStatistics statistics;
     /// <summary>
@@ -52,6 +52,7 @@ namespace Zenlatro.ServU.Admin
         throw new ServUErrorException(Environment.NewLine + StringUtil.DecodeBase64("VwBoAGUAbgAgAGEAdAB0AGUAbQBwAHQAaQBuAGcAIAB0AG8AIABsAG8AYQBkACAAcwBlAHIAdgBlAHIAIABzAHQAYQB0AHUAcwAgAGQAYQB0AGEALAAgAFMAZQByAHYALQBVACAAcgBlAHMAcABvAG4AZABlAGQAIAB3AGkAdABoACAAYQBuACAAZQByAHIAbwByADoA"), ex);
       }
       this.statusValues = response.BuildStatusMap();
+      this.statistics = null;
       // A missing bandwidth entry is not an error; Bandwidth is then null, unlike the counters,
       // which throw.
       if (!this.statusValues.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABCAGEAbgBkAHcAaQBkAHQAaAA=")))

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using System.Threading.Tasks;
 using AdminValueConversion;
 using AtomicOperations;
 using Protocol;
@@ -24,7 +23,9 @@ namespace Zenlatro.Tests
 		{
 			int target = 0xF7;
 			int original = 0;
-			Assert.True(Task.Run(() => original = InterlockedExtensions.MaskAnd(ref target, 0x03, 0x0F)).Wait(5000));
+			var worker = new Thread(() => original = InterlockedExtensions.MaskAnd(ref target, 0x03, 0x0F)) { IsBackground = true };
+			worker.Start();
+			Assert.True(worker.Join(5000));
 			Assert.Equal(0xF7, original);
 			Assert.Equal(0x03, target);
 		}

@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using System.Runtime.Serialization.Formatters.Binary;
 using App.Commands;
 using App.DomainLogs;
-using Errors3;
+using Errors;
 using Net;
 using Ranges;
 using Responses;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using AdminValueConversion;
 using App.Commands;
-using Errors3;
+using Errors;
 using Net;
 using Protocol;
 using Responses;

@@ -83,16 +83,16 @@ namespace Zenlatro.ServU.Admin
 		{
 			Settings = values;
 		}
-		ArgumentChecks3.ArgumentPresence _Accessor;
+		ArgumentChecks.ArgumentPresence _Accessor;
 		internal string[] GetValues()
 		{
 			return Settings;
 		}
-		internal ArgumentChecks3.ArgumentPresence GetColumnMap()
+		internal ArgumentChecks.ArgumentPresence GetColumnMap()
 		{
 			if(_Accessor==null)
 			{
-                _Accessor = new ArgumentChecks3.ArgumentPresence(Settings);
+                _Accessor = new ArgumentChecks.ArgumentPresence(Settings);
 			}
 			return _Accessor;
 		}

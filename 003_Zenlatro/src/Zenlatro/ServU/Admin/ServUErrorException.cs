@@ -16,7 +16,7 @@ namespace Zenlatro.ServU.Admin
     {
     }
 
-    internal ServUErrorException(Errors3.ServerResponseException e)
+    internal ServUErrorException(Errors.ServerResponseException e)
       : base(string.Empty, e)
     {
     }
@@ -25,7 +25,7 @@ namespace Zenlatro.ServU.Admin
     /// The message is the caller's text, a blank line, then the response text; unlike the
     /// two-argument overload, this one does not keep the response exception as the inner exception.
     /// </summary>
-    internal ServUErrorException(string message, Errors3.ServerResponseException e)
+    internal ServUErrorException(string message, Errors.ServerResponseException e)
       : base(message + Environment.NewLine + Environment.NewLine + e.GetResponse().ToString())
     {
     }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using App.Commands;
-using Errors3;
+using Errors;
 using Net;
 using Zenlatro.Licensing;
 using Zenlatro.ServU.Admin.Licensing;

@@ -44,7 +44,7 @@ namespace Zenlatro.ServU.Admin
         // method that returns statistics rather than a connection.
         response = base.GetConnection().SendCommand(request);
       }
-      catch (Errors3.ServerResponseException ex)
+      catch (Errors.ServerResponseException ex)
       {
         // Server errors are rewrapped: this message starts with a newline, and the
         // ServUErrorException constructor appends two more newlines and the server's response

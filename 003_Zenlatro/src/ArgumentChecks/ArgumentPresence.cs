@@ -5,7 +5,7 @@
  * accessor applies the same two-part test: the index must be inside the array, and the element
  * there must not be null.
  */
-namespace ArgumentChecks3
+namespace ArgumentChecks
 {
 	internal class ArgumentPresence
 	{

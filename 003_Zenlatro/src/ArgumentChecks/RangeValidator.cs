@@ -2,7 +2,7 @@ using System;
 using AdminMessages;
 using AdminValueConversion;
 
-namespace ArgumentChecks2
+namespace ArgumentChecks
 {
   internal static class RangeValidator
   {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Errors2
+namespace Errors
 {
 	/// <summary>
 	/// Thrown when the replies collected from the server contradict each other.

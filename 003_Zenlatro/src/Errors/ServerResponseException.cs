@@ -7,7 +7,7 @@ using System.Web;
 using App.Commands;
 using Responses;
 
-namespace Errors3
+namespace Errors
 {
 	/// <summary>
 	/// An exception which gets thrown when a request is sent to the server and the status codes of the

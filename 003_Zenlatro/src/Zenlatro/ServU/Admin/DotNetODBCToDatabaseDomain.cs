@@ -121,7 +121,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument0())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[0] = value;
 				}
@@ -169,7 +169,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument1())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[1] = value;
 					
@@ -210,7 +210,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument2())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[2] = value;
 					
@@ -246,7 +246,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument3())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[3] = value;
 					
@@ -278,7 +278,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument4())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[4] = value;
 					
@@ -310,7 +310,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument5())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[5] = value;
 					
@@ -342,7 +342,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument6())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[6] = value;
 					
@@ -374,7 +374,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument7())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[7] = value;
 					
@@ -406,7 +406,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument8())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[8] = value;
 					
@@ -438,7 +438,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument9())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[9] = value;
 					
@@ -470,7 +470,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument10())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[10] = value;
 					
@@ -502,7 +502,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument11())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[11] = value;
 					
@@ -534,7 +534,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument12())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[12] = value;
 					
@@ -568,7 +568,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument13())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[13] = value;
 					
@@ -604,7 +604,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument14())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[14] = value;
 					
@@ -640,7 +640,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument15())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[15] = value;
 					
@@ -674,7 +674,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument16())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[16] = value;
 					
@@ -708,7 +708,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument17())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[17] = value;
 					
@@ -742,7 +742,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument18())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[18] = value;
 					
@@ -793,7 +793,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument27())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[27] = value;
 					
@@ -827,7 +827,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument19())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[19] = value;
 					
@@ -861,7 +861,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument20())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[20] = value;
 					
@@ -895,7 +895,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument21())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[21] = value;
 					
@@ -929,7 +929,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument22())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[22] = value;
 					
@@ -963,7 +963,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument23())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[23] = value;
 					
@@ -1001,7 +1001,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument24())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[24] = value;
 					
@@ -1033,7 +1033,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument25())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[25] = value;
 					
@@ -1122,7 +1122,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument26())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[26] = value;
 					
@@ -1154,7 +1154,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument28())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[28] = value;
 					
@@ -1186,7 +1186,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument29())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[29] = value;
 					
@@ -1224,7 +1224,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument30())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[30] = value;
 					
@@ -1259,7 +1259,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument31())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[31] = value;
 					
@@ -1293,7 +1293,7 @@ namespace Zenlatro.ServU.Admin
 				if(GetColumnMap().HasArgument32())
 				{
 					if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-						throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+						throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 					Settings[32] = value;
 					
@@ -1418,7 +1418,7 @@ namespace Zenlatro.ServU.Admin
 			set
 			{
 				if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-					throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+					throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 
 				Settings[0] = value;
 			}
@@ -1435,7 +1435,7 @@ namespace Zenlatro.ServU.Admin
 			set
 			{
 				if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-					throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+					throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 				
 				Settings[1] = value;
 			}
@@ -1452,7 +1452,7 @@ namespace Zenlatro.ServU.Admin
 			set
 			{
 				if(value.Contains(StringUtil.DecodeBase64("fAA=")))
-					throw new ArgumentException(AdminMessages.Messages2.DbcPipeMessage());
+					throw new ArgumentException(AdminMessages.Messages.DbcPipeMessage());
 				
 				Settings[2] = value;
 			}

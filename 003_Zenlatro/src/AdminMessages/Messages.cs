@@ -3,7 +3,7 @@ using System.Text;
 using Zenlatro.ServU.Admin.Licensing;
 
 namespace AdminMessages {
-    internal static class Messages2 {
+    internal static class Messages {
         // Setting properties text
         internal static string UndefinedPropertyMessage(string s) { return StringUtil.DecodeBase64("VABoAGUAIABwAHIAbwBwAGUAcgB0AHkAIAA=") + s + StringUtil.DecodeBase64("IABpAHMAIABuAG8AdAAgAGQAZQBmAGkAbgBlAGQAIAAoAFMAZQByAHYALQBVACAAZABpAGQAbgAnAHQAIABpAG4AYwBsAHUAZABlACAAYQBuAHkAIABkAGEAdABhACAAZgBvAHIAIAB0AGgAaQBzACAAcAByAG8AcABlAHIAdAB5ACkALgA="); }
         internal static string BracketRuleMessage(string s) { return s + StringUtil.DecodeBase64("IABjAGEAbgBuAG8AdAAgAGMAbwBuAHQAYQBpAG4AIAByAGkAZwBoAHQAIABiAHIAYQBjAGsAZQB0ACAAYwBoAGEAcgBhAGMAdABlAHIAcwAgACgAXQApAC4A"); }

@@ -17,8 +17,6 @@ namespace ArgumentChecks
 			this.values = values;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument0()
 		{
 			// The && short-circuits, so an empty array returns false instead of throwing
@@ -29,8 +27,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument1()
 		{
@@ -43,8 +39,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument2()
 		{
 			if ( values.Length > 2 && values[2] != null )
@@ -53,8 +47,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument3()
 		{
@@ -67,8 +59,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument4()
 		{
 			if ( values.Length > 4 && values[4] != null )
@@ -78,8 +68,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument5()
 		{
 			if ( values.Length > 5 && values[5] != null )
@@ -88,8 +76,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument6()
 		{
@@ -102,8 +88,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument7()
 		{
 			if ( values.Length > 7 && values[7] != null )
@@ -112,8 +96,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument8()
 		{
@@ -124,8 +106,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument9()
 		{
 			if ( values.Length > 9 && values[9] != null )
@@ -134,8 +114,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument10()
 		{
@@ -148,8 +126,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument11()
 		{
 			if ( values.Length > 11 && values[11] != null )
@@ -158,8 +134,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument12()
 		{
@@ -170,8 +144,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument13()
 		{
 			if ( values.Length > 13 && values[13] != null )
@@ -180,8 +152,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument14()
 		{
@@ -194,8 +164,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument15()
 		{
 			if ( values.Length > 15 && values[15] != null )
@@ -204,8 +172,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument16()
 		{
@@ -216,8 +182,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument17()
 		{
 			if ( values.Length > 17 && values[17] != null )
@@ -226,8 +190,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument18()
 		{
@@ -240,8 +202,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument19()
 		{
 			if ( values.Length > 19 && values[19] != null )
@@ -250,8 +210,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument20()
 		{
@@ -262,8 +220,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument21()
 		{
 			if ( values.Length > 21 && values[21] != null )
@@ -272,8 +228,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument22()
 		{
@@ -285,8 +239,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument23()
 		{
 			if ( values.Length > 23 && values[23] != null )
@@ -295,8 +247,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument24()
 		{
@@ -307,8 +257,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument25()
 		{
 			if ( values.Length > 25 && values[25] != null )
@@ -317,8 +265,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument26()
 		{
@@ -330,8 +276,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument27()
 		{
 			if ( values.Length > 27 && values[27] != null )
@@ -340,8 +284,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument28()
 		{
@@ -352,8 +294,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument29()
 		{
 			if ( values.Length > 29 && values[29] != null )
@@ -362,8 +302,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument30()
 		{
@@ -376,8 +314,6 @@ namespace ArgumentChecks
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
-
 		public   bool HasArgument31()
 		{
 			if ( values.Length > 31 && values[31] != null )
@@ -386,8 +322,6 @@ namespace ArgumentChecks
 			}
 			return false;
 		}
-
-		[System.Runtime.CompilerServices.SpecialNameAttribute]
 
 		public   bool HasArgument32()
 		{

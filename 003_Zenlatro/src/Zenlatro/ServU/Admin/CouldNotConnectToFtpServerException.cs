@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Security.Permissions;
 using System.Runtime.Serialization;
 using Responses;
@@ -72,13 +71,11 @@ namespace Zenlatro.ServU.Admin
 		{
 		}
 
-		[SpecialName]
 		internal ResponseChain GetResponse()
 		{
 			return response;
 		}
 
-		[SpecialName]
 		internal void SetResponse(ResponseChain value)
 		{
 			response = value;

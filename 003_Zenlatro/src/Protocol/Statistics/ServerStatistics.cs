@@ -21,32 +21,32 @@ namespace Protocol.Statistics
 		#endregion // Constructors
 
 		/// <summary>
-		/// Determines if the first statistic entry is present.
+		/// Determines if the bandwidth entry is present.
 		/// </summary>
-		public bool HasStatisticEntryOne() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABCAGEAbgBkAHcAaQBkAHQAaAA="))); }
+		public bool HasBandwidth() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABCAGEAbgBkAHcAaQBkAHQAaAA="))); }
 		/// <summary>
-		/// Determines if the second statistic entry is present.
+		/// Determines if the max sockets entry is present.
 		/// </summary>
-		public bool HasStatisticEntryTwo() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABNAGEAeABTAG8AYwBrAGUAdABzAA=="))); }
+		public bool HasMaxSockets() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABNAGEAeABTAG8AYwBrAGUAdABzAA=="))); }
 		/// <summary>
-		/// Determines if the third statistic entry is present.
+		/// Determines if the current sockets count entry is present.
 		/// </summary>
-		public bool HasStatisticEntryThree() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABDAHUAcgBTAG8AYwBrAGUAdABzAA=="))); }
+		public bool HasCurrentSocketsCount() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABDAHUAcgBTAG8AYwBrAGUAdABzAA=="))); }
 		/// <summary>
-		/// Determines if the fourth statistic entry is present.
+		/// Determines if the current transfers count entry is present.
 		/// </summary>
-		public bool HasStatisticEntryFour() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABUAHIAYQBuAHMAZgBlAHIAcwA="))); }
+		public bool HasCurrentTransfersCount() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABUAHIAYQBuAHMAZgBlAHIAcwA="))); }
 		/// <summary>
-		/// Determines if the fifth statistic entry is present.
+		/// Determines if the max concurrent users entry is present.
 		/// </summary>
-		public bool HasStatisticEntryFive() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABNAGEAeABVAHMAZQByAHMA"))); }
+		public bool HasMaxConcurrentUsers() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABNAGEAeABVAHMAZQByAHMA"))); }
 		/// <summary>
-		/// Determines if the sixth statistic entry is present.
+		/// Determines if the current logged in users count entry is present.
 		/// </summary>
-		public bool HasStatisticEntrySix() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABUAG8AdABhAGwAVQBzAGUAcgBzAA=="))); }
+		public bool HasCurrentLoggedInUsersCount() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABUAG8AdABhAGwAVQBzAGUAcgBzAA=="))); }
 		/// <summary>
-		/// Determines if the seventh statistic entry is present.
+		/// Determines if the current anonymous logged in users count entry is present.
 		/// </summary>
-		public bool HasStatisticEntrySeven() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABBAG4AbwBuAFUAcwBlAHIAcwA="))); }
+		public bool HasCurrentAnonymousLoggedInUsersCount() { return (_vars.HasKey(StringUtil.DecodeBase64("UwB0AGEAdABBAG4AbwBuAFUAcwBlAHIAcwA="))); }
 	}
 }

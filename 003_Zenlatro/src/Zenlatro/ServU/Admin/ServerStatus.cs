@@ -20,7 +20,7 @@ namespace Zenlatro.ServU.Admin
     /// </summary>
     private Protocol.MultiValueMap statusValues;
     /// <summary>
-    /// Built from statusValues on the first GetConnection call after each LoadData and reused until the next.
+    /// Built from statusValues on the first GetStatistics call after each LoadData and reused until the next.
     /// </summary>
     private Protocol.Statistics.ServerStatistics statistics;
     /// <summary>
@@ -40,9 +40,7 @@ namespace Zenlatro.ServU.Admin
       Responses.ResponseChain response;
       try
       {
-        // The explicit base call is needed here because this class hides GetConnection with a
-        // method that returns statistics rather than a connection.
-        response = base.GetConnection().SendCommand(request);
+        response = GetConnection().SendCommand(request);
       }
       catch (Errors.ServerResponseException ex)
       {
@@ -72,15 +70,14 @@ namespace Zenlatro.ServU.Admin
     /// </summary>
     internal static App.Commands.ValidationReport CreateCommandRequest()
     {
-      App.Commands.ValidationReport request = new App.Commands.ValidationReport(StringUtil.DecodeBase64("RwBFAFQAUwBUAEEAVABVAFMASQBOAEYATwA="), 200);
-      return request;
+      return new App.Commands.ValidationReport(StringUtil.DecodeBase64("RwBFAFQAUwBUAEEAVABVAFMASQBOAEYATwA="), 200);
     }
 
     /// <summary>
-    /// Hides the inherited GetConnection for calls made through this type and returns the cached
-    /// statistics object instead.
+    /// Returns the statistics object of the last status map, built on the first call after each
+    /// LoadData.
     /// </summary>
-    internal new Protocol.Statistics.ServerStatistics GetConnection()
+    internal Protocol.Statistics.ServerStatistics GetStatistics()
     {
       if (this.statistics == null)
       {
@@ -106,7 +103,7 @@ namespace Zenlatro.ServU.Admin
         // Each counter first checks availability through the statistics object and only then reads
         // and parses the raw entry; an absent entry raises PropertyNotDefinedException rather than
         // returning a default.
-        if (this.GetConnection().HasStatisticEntryTwo())
+        if (this.GetStatistics().HasMaxSockets())
         {
           string value = this.statusValues.GetEntry(StringUtil.DecodeBase64("UwB0AGEAdABNAGEAeABTAG8AYwBrAGUAdABzAA==")).GetValue();
           return AdminValueConversion.ValueConverter.ParseLong(value);
@@ -123,7 +120,7 @@ namespace Zenlatro.ServU.Admin
     {
       get
       {
-        if (this.GetConnection().HasStatisticEntryThree())
+        if (this.GetStatistics().HasCurrentSocketsCount())
         {
           string value = this.statusValues.GetEntry(StringUtil.DecodeBase64("UwB0AGEAdABDAHUAcgBTAG8AYwBrAGUAdABzAA==")).GetValue();
           return AdminValueConversion.ValueConverter.ParseLong(value);
@@ -140,7 +137,7 @@ namespace Zenlatro.ServU.Admin
     {
       get
       {
-        if (this.GetConnection().HasStatisticEntryFour())
+        if (this.GetStatistics().HasCurrentTransfersCount())
         {
           string value = this.statusValues.GetEntry(StringUtil.DecodeBase64("UwB0AGEAdABUAHIAYQBuAHMAZgBlAHIAcwA=")).GetValue();
           return AdminValueConversion.ValueConverter.ParseLong(value);
@@ -157,7 +154,7 @@ namespace Zenlatro.ServU.Admin
     {
       get
       {
-        if (this.GetConnection().HasStatisticEntryFive())
+        if (this.GetStatistics().HasMaxConcurrentUsers())
         {
           string value = this.statusValues.GetEntry(StringUtil.DecodeBase64("UwB0AGEAdABNAGEAeABVAHMAZQByAHMA")).GetValue();
           return AdminValueConversion.ValueConverter.ParseLong(value);
@@ -174,7 +171,7 @@ namespace Zenlatro.ServU.Admin
     {
       get
       {
-        if (this.GetConnection().HasStatisticEntrySix())
+        if (this.GetStatistics().HasCurrentLoggedInUsersCount())
         {
           string value = this.statusValues.GetEntry(StringUtil.DecodeBase64("UwB0AGEAdABUAG8AdABhAGwAVQBzAGUAcgBzAA==")).GetValue();
           return AdminValueConversion.ValueConverter.ParseLong(value);
@@ -193,7 +190,7 @@ namespace Zenlatro.ServU.Admin
       {
         // Same pattern as the other counters: check the entry's presence, then parse its value as
         // a long.
-        if (this.GetConnection().HasStatisticEntrySeven())
+        if (this.GetStatistics().HasCurrentAnonymousLoggedInUsersCount())
         {
           string value = this.statusValues.GetEntry(StringUtil.DecodeBase64("UwB0AGEAdABBAG4AbwBuAFUAcwBlAHIAcwA=")).GetValue();
           return AdminValueConversion.ValueConverter.ParseLong(value);

@@ -2,9 +2,9 @@ namespace MiscEnums
 {
 	enum OptionKind
 	{
-        FirstOption = 0,
-        SecondOption = 1,
-        ThirdOption = 2,
-        FourthOption = 3
+        ThreadStarted = 0,
+        ThreadExiting = 1,
+        ItemStarting = 2,
+        ItemFinished = 3
 	}
 }

@@ -143,7 +143,7 @@ namespace ThreadPooling
     {
       try
       {
-        this.OnThreadEvent(OptionKind.FirstOption);
+        this.OnThreadEvent(OptionKind.ThreadStarted);
         bool running = true;
         while (running)
         {
@@ -160,16 +160,16 @@ namespace ThreadPooling
           }
           if (active == this.threadCount && active < this.maxThreads)
             this.StartThread();
-          this.OnThreadEvent(OptionKind.ThirdOption);
+          this.OnThreadEvent(OptionKind.ItemStarting);
           Interlocked.Increment(ref this.startedItemCount);
           callback(state);
-          this.OnThreadEvent(OptionKind.FourthOption);
+          this.OnThreadEvent(OptionKind.ItemFinished);
         }
       }
       finally
       {
         Interlocked.Decrement(ref this.activeThreadCount);
-        this.OnThreadEvent(OptionKind.SecondOption);
+        this.OnThreadEvent(OptionKind.ThreadExiting);
         if (Interlocked.Decrement(ref this.threadCount) == 0 && this.GetPendingItemCount() > 0)
           this.StartThread();
       }

@@ -9,9 +9,9 @@ namespace AtomicOperations
 
     public static bool CompareSwapIntOut(ref int target, int comparand, int value, out int original) => (original = Interlocked.CompareExchange(ref target, value, comparand)) == comparand;
 
-    public static bool CompareSwapRef<T>(ref T target, T comparand, T value) where T : class => (object) Interlocked.CompareExchange<T>(ref target, value, comparand) == (object) comparand;
+    public static bool CompareSwapRef<T>(ref T target, T comparand, T value) where T : class => Interlocked.CompareExchange<T>(ref target, value, comparand) == comparand;
 
-    public static bool CompareSwapRefOut<T>(ref T target, T comparand, T value, out T original) where T : class => (object) (original = Interlocked.CompareExchange<T>(ref target, value, comparand)) == (object) comparand;
+    public static bool CompareSwapRefOut<T>(ref T target, T comparand, T value, out T original) where T : class => (original = Interlocked.CompareExchange<T>(ref target, value, comparand)) == comparand;
 
     public static int AndInt(ref int target, int operand)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using App.IO;
+using AtomicOperations;
 using MiscEnums;
 using Protocol.Events;
 
@@ -57,28 +58,16 @@ namespace ThreadPooling
     {
       add
       {
-        object obj;
-        Monitor.Enter(obj = this.eventLock);
-        try
+        lock (this.eventLock)
         {
           this.threadStateChanged += value;
-        }
-        finally
-        {
-          Monitor.Exit(obj);
         }
       }
       remove
       {
-        object obj;
-        Monitor.Enter(obj = this.eventLock);
-        try
+        lock (this.eventLock)
         {
           this.threadStateChanged -= value;
-        }
-        finally
-        {
-          Monitor.Exit(obj);
         }
       }
     }
@@ -116,25 +105,12 @@ namespace ThreadPooling
       this.queue.QueueWorkItemWithState(callback, state);
     }
 
-    private static int UpdateMax(ref int target, int value)
-    {
-      int expected;
-      int actual = target;
-      do
-      {
-        expected = actual;
-        actual = Interlocked.CompareExchange(ref target, Math.Max(expected, value), expected);
-      }
-      while (expected != actual);
-      return actual;
-    }
-
     private void StartThread()
     {
       Interlocked.Increment(ref this.threadCount);
-      ManagedThreadPool.UpdateMax(ref this.peakThreadCount, this.threadCount);
+      InterlockedExtensions.MaxInt(ref this.peakThreadCount, this.threadCount);
       Interlocked.Increment(ref this.activeThreadCount);
-      Thread thread = new Thread(new ThreadStart(this.WorkerLoop));
+      Thread thread = new Thread(this.WorkerLoop);
       thread.IsBackground = true;
       thread.Start();
     }

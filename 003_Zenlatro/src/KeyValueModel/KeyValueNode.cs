@@ -31,7 +31,7 @@ namespace KeyValueModel
 			{
 				return true;
 			}
-			if (base.GetType() != e.GetType())
+			if (GetType() != e.GetType())
 			{
 				return false;
 			}

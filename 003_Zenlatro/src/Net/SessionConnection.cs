@@ -190,13 +190,8 @@ namespace Net
 					}
 					if (matches.Count > 1)
 					{
-						object[] parts = new object[5];
-						parts[0] = StringUtil.DecodeBase64("QQB0ACAAYQBuAHkAIABnAGkAdgBlAG4AIAB0AGkAbQBlACAAdABoAGUAcgBlACAAcwBoAG8AdQBsAGQAIABvAG4AbAB5ACAAYgBlACAAbwBuAGUAIABkAG8AbQBhAGkAbgAgAGwAbwBnACAAbgBvAHQAaQBmAGkAYwBhAHQAaQBvAG4AIAB3AGkAdABoACAAYQAgAGcAaQB2AGUAbgAgAGwAbwBnACAASQBEACwAIABiAHUAdAAgAGYAbwByACAAdABoAGUAIABkAG8AbQBhAGkAbgAgAGwAbwBnACAASQBEACAA");
-						parts[1] = domainLogId;
-						parts[2] = StringUtil.DecodeBase64("LAAgAHQAaABlAHIAZQAgAHcAZQByAGUAIAA=");
-						parts[3] = matches.Count;
-						parts[4] = StringUtil.DecodeBase64("IABuAG8AdABpAGYAaQBjAGEAdABpAG8AbgBzAC4A");
-						throw new ResponseException(string.Concat(parts));
+						throw new ResponseException(StringUtil.DecodeBase64("QQB0ACAAYQBuAHkAIABnAGkAdgBlAG4AIAB0AGkAbQBlACAAdABoAGUAcgBlACAAcwBoAG8AdQBsAGQAIABvAG4AbAB5ACAAYgBlACAAbwBuAGUAIABkAG8AbQBhAGkAbgAgAGwAbwBnACAAbgBvAHQAaQBmAGkAYwBhAHQAaQBvAG4AIAB3AGkAdABoACAAYQAgAGcAaQB2AGUAbgAgAGwAbwBnACAASQBEACwAIABiAHUAdAAgAGYAbwByACAAdABoAGUAIABkAG8AbQBhAGkAbgAgAGwAbwBnACAASQBEACAA") + domainLogId
+							+ StringUtil.DecodeBase64("LAAgAHQAaABlAHIAZQAgAHcAZQByAGUAIAA=") + matches.Count + StringUtil.DecodeBase64("IABuAG8AdABpAGYAaQBjAGEAdABpAG8AbgBzAC4A"));
 					}
 					_responses[DomainLogReply.DomainLogType] = remaining;
 				}

@@ -14,7 +14,7 @@ namespace App.Commands
 	using System.Collections.Generic;
 	using System.Text;
 	using System;
-	internal class ValidationReport : object
+	internal class ValidationReport
 	{
 		private   List<ProtocolLine> entries;
 		private   IntRange statusCodes;

@@ -57,7 +57,7 @@ namespace Zenlatro.ServU.Admin
 			cacheInfo = response.BuildStatusMap();
 
 			cacheHitRatio = ValueConverter.ParseInt(cacheInfo.GetEntry(CacheHitRatioKey).GetValue());
-			List<string> cacheEntries = response.BuildStatusMap().GetValues(StringUtil.DecodeBase64("QwBhAGMAaABlAEUAbgB0AHIAeQA="));
+			List<string> cacheEntries = cacheInfo.GetValues(StringUtil.DecodeBase64("QwBhAGMAaABlAEUAbgB0AHIAeQA="));
 
 			entries.Clear();
 			foreach (string cacheEntry in cacheEntries)

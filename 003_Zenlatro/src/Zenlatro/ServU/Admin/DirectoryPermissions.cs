@@ -41,8 +41,7 @@ namespace Zenlatro.ServU.Admin
 			for (int i = 0; i < value.Length; i++)
 			{
 				char c = value[i];
-				int num = i;
-				switch (num)
+				switch (i)
 				{
 				case 0:
 					if (c == StringUtil.DecodeBase64("UgA=")[0])
@@ -184,7 +183,7 @@ namespace Zenlatro.ServU.Admin
 			{
 				return true;
 			}
-			if (base.GetType() != obj.GetType())
+			if (GetType() != obj.GetType())
 			{
 				return false;
 			}

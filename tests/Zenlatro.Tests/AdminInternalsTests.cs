@@ -15,7 +15,7 @@ namespace Zenlatro.Tests
 		public void DatesFormatAsWholeSecondsThatParseBack()
 		{
 			var date = new DateTime(2026, 12, 18, 10, 30, 15, 250);
-			Assert.Equal(date.AddMilliseconds(-250), ValueConverter.ParseDaysSinceEpoch(ValueConverter.FormatSecondsSinceEpoch(date)));
+			Assert.Equal(date.AddMilliseconds(-250), ValueConverter.ParseSecondsSinceEpoch(ValueConverter.FormatSecondsSinceEpoch(date)));
 		}
 
 		[Fact]

@@ -813,7 +813,7 @@ namespace AdminValueConversion
         /// </summary>
         /// <param name="sValue">Serv-U Management Protocol DateTime string representation.</param>
         /// <returns>Binary Nullable(Of DateTime) equivalent of the Serv-U Protocol DateTime representation.</returns>
-        internal static DateTime? ParseDaysSinceEpoch(string sValue)
+        internal static DateTime? ParseSecondsSinceEpoch(string sValue)
         {
             // Deal with the null representation
             if (sValue == StringUtil.DecodeBase64("MAA="))

@@ -44,15 +44,15 @@ namespace DomainLogClient
 		private ValidationReport CreateRequest(bool restart)
 		{
 			MultiValueMap map = new MultiValueMap();
-			map.SetValue("IP", this.ipAddress.ToString());
-			map.SetValue("PortNo", ValueConverter.FormatInt(this.port));
-			map.SetValue("ID", ValueConverter.FormatLong(this.logId));
-			map.SetValue("Reset", "1");
+			map.SetValue(IpKey, this.ipAddress.ToString());
+			map.SetValue(PortKey, ValueConverter.FormatInt(this.port));
+			map.SetValue(IdKey, ValueConverter.FormatLong(this.logId));
+			map.SetValue(ResetKey, "1");
 			if (restart)
 			{
-				map.SetValue("Restart", "1");
+				map.SetValue(RestartKey, "1");
 			}
-			return new ValidationReport("GETDOMAINLOG", map, 200);
+			return new ValidationReport(CommandName, map, 200);
 		}
 
 		private const string CommandName = "GETDOMAINLOG";

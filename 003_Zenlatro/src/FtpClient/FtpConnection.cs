@@ -23,7 +23,7 @@ namespace FtpClient
 {
 	internal class FtpConnection
 	{
-		private const int NotificationCode = 900;
+		protected const int NotificationCode = 900;
 
 		private TcpClient client;
 		private StreamReader reader;

@@ -239,7 +239,7 @@ namespace Net
 		/// </summary>
 		internal ResponseChain Login()
 		{
-			ValidationReport request = WellKnownValues.PrimaryEntry;
+			ValidationReport request = WellKnownValues.EnterMaintenanceModeRequest;
 			try
 			{
 				ResponseChain response = SendCommandCore(request, true);
@@ -405,7 +405,7 @@ namespace Net
 
 		private static bool IsNotification(ResponseChain response)
 		{
-			return response.GetStatusCode() == 900;
+			return response.GetStatusCode() == NotificationCode;
 		}
 
 		#region DomainLogAdded

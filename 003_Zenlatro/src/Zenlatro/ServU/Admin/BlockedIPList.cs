@@ -173,7 +173,7 @@ namespace Zenlatro.ServU.Admin
 		/// <see cref="F:Zenlatro.ServU.Admin.BlockedIPList.MinutesToBlockMaxValue" />, the block will never expire.</param>
 		public void Add(IPAddress ipAddress, int minutesToBlock)
 		{
-			RangeValidator.ValidateIntRange(StringUtil.DecodeBase64(""), StringUtil.DecodeBase64("dABoAGUAIABuAHUAbQBiAGUAcgAgAG8AZgAgAG0AaQBuAHUAdABlAHMAIAB0AG8AIABiAGwAbwBjAGsAIABhAG4AIABJAFAAIABhAGQAZAByAGUAcwBzAA=="), minutesToBlock, 1, MinutesToBlockMaxValue);
+			RangeValidator.ValidateIntRange(StringUtil.DecodeBase64(""), StringUtil.DecodeBase64("dABoAGUAIABuAHUAbQBiAGUAcgAgAG8AZgAgAG0AaQBuAHUAdABlAHMAIAB0AG8AIABiAGwAbwBjAGsAIABhAG4AIABJAFAAIABhAGQAZAByAGUAcwBzAA=="), minutesToBlock, MinutesToBlockMinValue, MinutesToBlockMaxValue);
 
 			ValidationReport addCommand = CreateAddBlockCommand(ipAddress, minutesToBlock);
 			try
@@ -203,10 +203,10 @@ namespace Zenlatro.ServU.Admin
 		/// <param name="ipAddress">The IP address to remove from the blocked IP list.</param>
 		public void Remove(IPAddress ipAddress)
 		{
-			ValidationReport addCommand = CreateRemoveBlockCommand(ipAddress);
+			ValidationReport removeCommand = CreateRemoveBlockCommand(ipAddress);
 			try
 			{
-				GetConnection().SendCommand(addCommand);
+				GetConnection().SendCommand(removeCommand);
 			}
 			catch (ServerResponseException ex)
 			{

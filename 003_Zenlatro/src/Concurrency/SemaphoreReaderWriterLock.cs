@@ -169,7 +169,7 @@ namespace Concurrency {
         }
 
         protected override void OnWaitToWrite() {
-            for (; TryAcquireWriterLockInner(ref lockWord); ) {
+            while (TryAcquireWriterLockInner(ref lockWord)) {
                 writerSemaphore.WaitOne();
             }
         }
@@ -224,7 +224,7 @@ namespace Concurrency {
         /// </summary>
 
         protected override void OnWaitToRead() {
-            for (; TryAcquireReaderLockInner(ref lockWord); ) {
+            while (TryAcquireReaderLockInner(ref lockWord)) {
                 readerSemaphore.WaitOne();
             }
         }

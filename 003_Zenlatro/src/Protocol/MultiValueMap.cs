@@ -30,11 +30,6 @@ namespace Protocol
 			return entries.Find(delegate(KeyValueNode entry) { return entry.Key() == key; });
 		}
 
-		internal KeyValueNode Lookup(string key)
-		{
-			return GetEntry(key);
-		}
-
 		/// <summary>
 		/// Gets every value of the key in order; empty when the key is absent.
 		/// </summary>

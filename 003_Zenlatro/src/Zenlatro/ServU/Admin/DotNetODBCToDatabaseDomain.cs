@@ -1504,9 +1504,9 @@ namespace Zenlatro.ServU.Admin
 		#region initialization
 		internal void LoadSettings()
 		{
-			_Connection = new OdbcConnection(_Vars.Lookup(StringUtil.DecodeBase64("TwBEAEIAQwBTAG8AdQByAGMAZQA=")).GetJoinedValue());
-			_Tables = new OdbcTables(_Vars.Lookup(StringUtil.DecodeBase64("TwBEAEIAQwBUAGEAYgBsAGUAcwA=")).GetJoinedValue());
-			_Columns = new OdbcColumns(_Vars.Lookup(StringUtil.DecodeBase64("TwBEAEIAQwBDAG8AbAB1AG0AbgBzAA==")).GetJoinedValue());
+			_Connection = new OdbcConnection(_Vars.GetEntry(StringUtil.DecodeBase64("TwBEAEIAQwBTAG8AdQByAGMAZQA=")).GetJoinedValue());
+			_Tables = new OdbcTables(_Vars.GetEntry(StringUtil.DecodeBase64("TwBEAEIAQwBUAGEAYgBsAGUAcwA=")).GetJoinedValue());
+			_Columns = new OdbcColumns(_Vars.GetEntry(StringUtil.DecodeBase64("TwBEAEIAQwBDAG8AbAB1AG0AbgBzAA==")).GetJoinedValue());
 			_SqlTemplates = new OdbcSqlTemplates(_Vars);
 		}
 		#endregion
